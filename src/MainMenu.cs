@@ -90,11 +90,17 @@ public class MainMenu : ShellMenu
 
 		if( tutorialId != -1 )
 		{
-			// Only the gloves flag is set on exit; for ids 1 and 2 the data is saved and the hand
-			// hidden without setting a flag.
 			if( tutorialId == 0 )
 			{
 				AppManager.Instance.StoreManager.gameData.TutorialGloves = true;
+			}
+			else if( tutorialId == 1 )
+			{
+				AppManager.Instance.StoreManager.gameData.TutorialBat = true;
+			}
+			else
+			{
+				AppManager.Instance.StoreManager.gameData.TutorialSling = true;
 			}
 
 			AppManager.Instance.StoreManager.Save ();

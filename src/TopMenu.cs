@@ -35,8 +35,7 @@ public class TopMenu : ShellMenu
 		Platform.FlurryLogEventMap( FlurryTitle.ChargeSoure , FlurryEvent.Direct , "show" );
 		DialogPurchase.FlurryFirst = FlurryEvent.Direct;
 		DialogPurchase.FlurrySecond = string.Empty;
-		// The gem button opens soft-currency purchase and the money button opens hard currency.
-		ShellManager.Instance.ShowDialogPurchase( ECurrencyType.SOFT , null );
+		ShellManager.Instance.ShowDialogPurchase( ECurrencyType.HARD , null );
 	}
 
 	public void AddMoneyAction()
@@ -44,7 +43,7 @@ public class TopMenu : ShellMenu
 		Platform.FlurryLogEventMap( FlurryTitle.ChargeSoure , FlurryEvent.Direct , "show" );
 		DialogPurchase.FlurryFirst = FlurryEvent.Direct;
 		DialogPurchase.FlurrySecond = string.Empty;
-		ShellManager.Instance.ShowDialogPurchase( ECurrencyType.HARD , null );
+		ShellManager.Instance.ShowDialogPurchase( ECurrencyType.SOFT , null );
 	}
 
 	public void BackAction()

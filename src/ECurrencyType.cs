@@ -1,0 +1,6 @@
+/// <summary>SOFT is coins, HARD is gold.</summary>
+public enum ECurrencyType
+{
+	SOFT,
+	HARD
+}

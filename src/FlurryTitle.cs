@@ -1,0 +1,6 @@
+public class FlurryTitle
+{
+	public const string View = "View";
+	public const string ChargeSoure = "ChargeSoure";
+	public const string Level = "Level";
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameCamera : MonoInstance<GameCamera>
+{
+	public Camera MainCamera;
+}

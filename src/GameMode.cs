@@ -1,0 +1,5 @@
+public class GameMode
+{
+	public E_GameMode type;
+	public int num;
+}

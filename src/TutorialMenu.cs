@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TutorialMenu : MonoBehaviour
+{
+	public GameObject[] hand;
+}

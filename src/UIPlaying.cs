@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UIPlaying : MonoInstance<UIPlaying>
+{
+	public GameObject map;
+
+	public void ShowMap()
+	{
+		map.SetActiveRecursively( true );
+	}
+}
