@@ -133,9 +133,10 @@ public class Program
 		StringBuilder changes = new StringBuilder();
 		foreach( KeyValuePair<object, string> now in after )
 		{
-			Transform node = ((Component) ( now.Key as UILabel ) ?? ((GameObject) now.Key).transform).transform;
+			GameObject shown = now.Key as GameObject;
+			Transform node = shown != null ? shown.transform : ((UILabel) now.Key).transform;
 			if( ! Changed( before , after , now.Key ) ) continue;
-			if( now.Key is GameObject && node.parent != null && Changed( before , after , node.parent.gameObject ) ) continue;
+			if( shown != null && node.parent != null && Changed( before , after , node.parent.gameObject ) ) continue;
 
 			changes.AppendLine( "  " + PathOf( node ) + " " + now.Value );
 		}
