@@ -18,9 +18,9 @@ public class UILabel : MonoBehaviour
 		get
 		{
 			int lines = 0;
+			int perLine = width / ( fontSize / 2 );
 			foreach( string line in text.Split( '\n' ) )
 			{
-				int perLine = width / ( fontSize / 2 );
 				lines += width == 0 || line.Length == 0 ? 1 : ( line.Length + perLine - 1 ) / perLine;
 			}
 			return fontSize * lines;
