@@ -363,6 +363,7 @@ public class Platform : MonoBehaviour {
         tex.Apply();
 
         byte[] screenshot = tex.EncodeToPNG();
+        Destroy(tex);
         string imagePath = Application.persistentDataPath + "/" + DateTime.Now.ToFileTime().ToString() + ".png";
         System.IO.File.WriteAllBytes(imagePath, screenshot);
 

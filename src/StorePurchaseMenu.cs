@@ -53,8 +53,6 @@ public class StorePurchaseMenu : ShellMenu
 	public override void OnEnter ()
 	{
 		base.OnEnter ();
-		// This handler is added on every entry and never removed here, so it builds up across
-		// visits.
 		mainController.OnBringInComplete += UpdateButton;
 		bg.SetActiveRecursively( true );
 	}
@@ -62,6 +60,7 @@ public class StorePurchaseMenu : ShellMenu
 	public override void OnExit ()
 	{
 		base.OnExit ();
+		mainController.OnBringInComplete -= UpdateButton;
 		bg.SetActiveRecursively( false );
 	}
 	#endregion

@@ -103,6 +103,12 @@ public class TalkMenu : MonoBehaviour
 	public void ShowTalk( int id , string text )
 	{
 		TalkObj[nowNum^1].SetActiveRecursively( false );
+
+		if( TalkObj[nowNum^1].transform.localPosition.y == -90 )
+		{
+			TalkObj[nowNum^1].transform.localPosition = new Vector3( 0 , -170 , 0 );
+		}
+
 		TalkObj[nowNum].SetActiveRecursively( true );
 		bg.SetActiveRecursively(true);
 
