@@ -375,7 +375,7 @@ public class Platform : MonoBehaviour {
 		if (currentActivity != null)
 			return currentActivity.Call<long>("getPhoneMemory");
         else {
-            return (long)400;
+            return 400;
         }
     }
 
