@@ -146,7 +146,7 @@ public class TaskMainMenu : ShellMenu
 			
 			// A different scene is reached through the loading scene; the same scene restarts its
 			// game mode in place.
-			if( Application.loadedLevel != (int) ShellManager.Instance.LevelData.levelScene[CurrentLevel] )
+			if( Application.loadedLevel != ShellManager.Instance.LevelData.levelScene[CurrentLevel] )
 			{
 				// Level 0 restarts as the tutorial with MainNum 2, which replaces the value set
 				// above.
