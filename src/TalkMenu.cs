@@ -149,9 +149,9 @@ public class TalkMenu : MonoBehaviour
 	{
 		// Converts the world point through the screen into UI space, then moves the bubble up 70
 		// and right 50.
-		Vector3 posi = Camera.main.WorldToScreenPoint( pos );
+		Vector3 screenPos = Camera.main.WorldToScreenPoint( pos );
 
-		Vector3 world = UICamera.currentCamera.ScreenToWorldPoint( posi );
+		Vector3 world = UICamera.currentCamera.ScreenToWorldPoint( screenPos );
 		world.z = 0;
 		world.y += 70f;
 		world.x += 50f;
